@@ -163,10 +163,6 @@ namespace DG.Tweening
         readonly List<(float at, Tween tween)> steps = new List<(float at, Tween tween)>();
         float lastAt;
 
-        internal Sequence()
-        {
-        }
-
         public Sequence Append(Tween tween)
         {
             return Insert(duration, tween);

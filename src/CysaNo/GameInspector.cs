@@ -43,13 +43,13 @@ namespace CysaNo
                 }
 
 
-                // The last level has no next entry to unlock; its completion flag is not set here.
+                // Every finished level is marked completed; the last one has no next entry to unlock.
+                GameManager.instance.levelCompleted[levelInd] = true;
                 if (GameManager.instance.currentLevel < GameManager.instance.levels.Length -1)
                 {
                     GameManager.instance.levels[levelInd + 1] = true;
-                    GameManager.instance.levelCompleted[levelInd] = true;
-                    GameManager.instance.Save();
                 }
+                GameManager.instance.Save();
             }
         }
 
