@@ -1,11 +1,10 @@
-using System;
 using System.IO;
 using System.Linq;
 using CysaNo;
 using DG.Tweening;
 using UnityEngine;
 
-// The start: does the engine's part for each scene (makes its objects, sends the messages, steps the frames).
+// The start: the engine's part for each scene.
 public static class Program
 {
     public const float deltaTime = 0.25f;
@@ -13,7 +12,7 @@ public static class Program
     static void Main()
     {
         Debug.Log("== Basics");
-        Transform cubeA = new Transform { position = new Vector3(0f, 0f, 0f) };
+        Transform cubeA = new Transform();
         Transform cubeB = new Transform { position = new Vector3(3f, 0f, 0f) };
         Basics basics = new Basics { cubeA = cubeA, cubeB = cubeB };
         basics.SendMessage("Start");
@@ -49,17 +48,29 @@ public static class Program
         {
             Click(pipes.First(pipe => !pipe.completed), inspector);
         }
-        Debug.Log("moves " + InputHandler.instance.moves + ", levelComplete " + gameManager.levelComplete);
-        Debug.Log("bestMoves " + string.Join(",", gameManager.bestMoves) + "; levels " + string.Join(",", gameManager.levels) + "; levelCompleted " + string.Join(",", gameManager.levelCompleted));
-        Debug.Log("saved in " + GameManager.SavePath() + ":" + Environment.NewLine + File.ReadAllText(GameManager.SavePath()));
+        Debug.Log("moves " + InputHandler.instance.moves + ", levelComplete " + gameManager.levelComplete + "; saved levels, levelCompleted, bestMoves:");
+        Debug.Log(File.ReadAllText(GameManager.SavePath()));
+
+        Debug.Log("== Nxus");
+        Send("Awake", new NxusPublisherSDK { debuggingEnabled = false, apiKey = "example-key" });
+        NxusPublisherSDK.showBanner("banner");
+        NxusPublisherSDK.loadInterstitial("interstitial", false);
+        NxusPublisherSDK.isInterstitialLoaded("interstitial");
+        NxusPublisherSDK.showInterstitial("interstitial");
+        NxusPublisherSDK.isInterstitialLoaded("interstitial");
+        NxusPublisherSDK.loadAutoCloseInterstitial("autoclose", 5, true);
+        NxusPublisherSDK.setAppWallConfiguration("#000000", "#00FF00", "More games");
+        NxusPublisherSDK.loadAppWall("wall", false);
+        NxusPublisherSDK.isAppWallLoaded("wall");
+        NxusPublisherSDK.showAppWall("wall");
+        Send("Awake", new NxusPublisherSDK { apiKey = "second-key" });
     }
 
-    // A CysaNo level under the running GameManager: an InputHandler, the given pipes and a GameInspector, after Awake and Start.
+    // A CysaNo level under the running GameManager, after Awake and Start.
     public static GameInspector Level(params PipeScript[] pipes)
     {
-        InputHandler input = new InputHandler();
         GameInspector inspector = new GameInspector();
-        Send("Awake", input, inspector);
+        Send("Awake", new InputHandler(), inspector);
         Send("Start", pipes);
         Send("Start", inspector);
         return inspector;
@@ -80,7 +91,7 @@ public static class Program
         }
     }
 
-    // Steps frames from time until the given time: Update to each behaviour, then the tweens. Returns the new time.
+    // Steps frames up to the given time; returns the new time.
     public static float Frames(float time, float until, params MonoBehaviour[] behaviours)
     {
         for (; time < until; time += deltaTime)

@@ -13,7 +13,6 @@ namespace DG.Tweening
 
     public static class DOTween
     {
-        // This replacement has no pooling, safe mode or log levels to set.
         public static void Init(bool recycleAllByDefault, bool useSafeMode, LogBehaviour logBehaviour)
         {
         }
@@ -28,7 +27,7 @@ namespace DG.Tweening
             return new Sequence();
         }
 
-        // The host calls this once a frame; every playing tween moves on by deltaTime.
+        // The host calls this once a frame.
         public static void ManualUpdate(float deltaTime, float unscaledDeltaTime)
         {
             foreach (Tween tween in Tween.playing.ToArray())
@@ -116,7 +115,9 @@ namespace DG.Tweening
             Apply(progress);
         }
 
-        protected abstract void Begin();
+        protected virtual void Begin()
+        {
+        }
 
         protected abstract void Apply(float progress);
     }
@@ -160,7 +161,7 @@ namespace DG.Tweening
 
     public class Sequence : Tween
     {
-        readonly List<(float at, Tween tween)> steps = new List<(float at, Tween tween)>();
+        readonly List<(float at, Tween tween)> steps = new();
         float lastAt;
 
         public Sequence Append(Tween tween)
@@ -185,10 +186,6 @@ namespace DG.Tweening
         public float Duration()
         {
             return duration;
-        }
-
-        protected override void Begin()
-        {
         }
 
         // A step starts when the sequence first reaches it, and from then on follows the sequence's time.

@@ -1,7 +1,6 @@
 // A plain stand-in for the Unity engine: only what this project's scripts and its start use.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -77,7 +76,39 @@ namespace UnityEngine
 
         public override string ToString()
         {
-            return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", x, y, z);
+            return FormattableString.Invariant($"({x:F2}, {y:F2}, {z:F2})");
+        }
+    }
+
+    // No Java runs here: a Java class stands for the class of that full name in stubs/, its methods found by name and argument types.
+    public class AndroidJavaObject
+    {
+    }
+
+    public class AndroidJavaClass : AndroidJavaObject
+    {
+        readonly Type type;
+
+        public AndroidJavaClass(string className)
+        {
+            type = typeof(AndroidJavaClass).Assembly.GetType(className, true);
+        }
+
+        public void CallStatic(string methodName, params object[] args)
+        {
+            CallStatic<object>(methodName, args);
+        }
+
+        public ReturnType CallStatic<ReturnType>(string methodName, params object[] args)
+        {
+            MethodInfo method = type.GetMethod(methodName, BindingFlags.Public | BindingFlags.Static, args.Select(arg => arg.GetType()).ToArray())
+                ?? throw new MissingMethodException(type.FullName, methodName);
+            return (ReturnType)method.Invoke(null, BindingFlags.DoNotWrapExceptions, null, args, null);
+        }
+
+        public FieldType GetStatic<FieldType>(string fieldName)
+        {
+            return (FieldType)type.GetField(fieldName).GetValue(null);
         }
     }
 

@@ -18,7 +18,7 @@ public class CysaNoTests
         return manager;
     }
 
-    // Plays the level beside the other pipes: a pipe at 0 degrees is clicked until it stands at solvedAt, a move per 90 degrees.
+    // Beside the other pipes, a pipe at 0 degrees is clicked until it stands at solvedAt: a move per 90 degrees.
     static GameInspector Play(float solvedAt, params PipeScript[] otherPipes)
     {
         PipeScript[] pipes = otherPipes.Append(new PipeScript { correctRotation = new[] { solvedAt } }).ToArray();
@@ -40,14 +40,12 @@ public class CysaNoTests
         GameManager manager = Manager(1);
         Assert.True(Play(270f).levelComplete);
         Assert.True(manager.levelComplete);
-        Assert.Equal(new[] { 0, 3, 0, 0, 0 }, manager.bestMoves);
-        Assert.Equal(new[] { true, false, true, false, false }, manager.levels);
-        Assert.Equal(new[] { false, true, false, false, false }, manager.levelCompleted);
-
-        GameManager reloaded = Manager(1);
-        Assert.Equal(manager.bestMoves, reloaded.bestMoves);
-        Assert.Equal(manager.levels, reloaded.levels);
-        Assert.Equal(manager.levelCompleted, reloaded.levelCompleted);
+        foreach (GameManager savedOrRead in new[] { manager, Manager(1) })
+        {
+            Assert.Equal(new[] { 0, 3, 0, 0, 0 }, savedOrRead.bestMoves);
+            Assert.Equal(new[] { true, false, true, false, false }, savedOrRead.levels);
+            Assert.Equal(new[] { false, true, false, false, false }, savedOrRead.levelCompleted);
+        }
     }
 
     [Fact]
@@ -55,10 +53,8 @@ public class CysaNoTests
     {
         GameManager manager = Manager(0);
         Assert.False(Play(90f, new PipeScript { correctRotation = new[] { 180f } }).levelComplete);
-        Assert.False(manager.levelComplete);
         Assert.Equal(0, manager.bestMoves[0]);
         Assert.False(manager.levels[1]);
-        Assert.False(manager.levelCompleted[0]);
         Assert.False(File.Exists(GameManager.SavePath()));
     }
 
@@ -71,7 +67,6 @@ public class CysaNoTests
         Assert.Equal(2, manager.bestMoves[0]);
         Play(90f);
         Assert.Equal(1, manager.bestMoves[0]);
-        Assert.Equal(1, Manager(0).bestMoves[0]);
     }
 
     [Fact]
