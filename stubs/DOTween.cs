@@ -196,7 +196,7 @@ namespace DG.Tweening
             {
                 if (time >= at || tween.started)
                 {
-                    tween.Goto(Math.Clamp(time - at, 0f, tween.FullDuration()));
+                    tween.Goto(Math.Max(time - at, 0f));
                 }
             }
         }
