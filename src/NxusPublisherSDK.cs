@@ -26,7 +26,7 @@ public class NxusPublisherSDK : MonoBehaviour {
         // Only the first Awake across all components initializes the native library; later copies
         // in other scenes keep their inspector values unused, because the static instance is never
         // reset.
-        if (instance == null) {
+        if ((object)instance == null) {
             // Constructing a MonoBehaviour with new gives an object that is not attached to any
             // GameObject, so Unity never calls Awake or other messages on it; it only carries the
             // two settings for the native calls. Unity logs a warning for this kind of
